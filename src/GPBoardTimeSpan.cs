@@ -1,0 +1,9 @@
+/// <summary>
+/// Declared in descending order, but the values are explicit: TODAY 0, WEEK 1, ALL_TIME 2.
+/// </summary>
+public enum GPBoardTimeSpan
+{
+	ALL_TIME = 2,
+	WEEK = 1,
+	TODAY = 0
+}

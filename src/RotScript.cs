@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class RotScript : MonoBehaviour {
+
+	public Vector3 valRot;
+	public mainrot rots;
+
+	public float speed = 1;
+
+	public void Update() {
+	// Not scaled by time: at rots.speed 100 it turns valRot * speed degrees each frame.
+	float spp = rots.speed / 100;
+		transform.Rotate (valRot * speed * spp);
+	}
+}
