@@ -111,7 +111,7 @@ namespace UnityEngine.SceneManagement {
 
 		static void Send (List<MonoBehaviour> scripts, string message) {
 			foreach (MonoBehaviour script in scripts) {
-				if (script.gameObject.activeInHierarchy) {
+				if (script.started && script.gameObject.activeInHierarchy) {
 					script.Call (message);
 				}
 			}
