@@ -37,21 +37,23 @@ public static class Program {
 			for (int i = (int) Math.Round (seconds * 30); i > 0; i--) {
 				SceneLoop.Frame (1 / 30f);
 			}
-		} else if (words.Length < 2 || words.Length > 3 || words [0] == "wait" || words [0] == "show" && words.Length == 3) {
-			Console.WriteLine ("unknown command: " + line);
-		} else {
-			string[] names = words [0] == "show" ? new [] { words [1] } : words.Where ((word, i) => i != 1).ToArray ();
-			string missing = names.FirstOrDefault (name => Find (name) == null);
-			if (missing != null) {
-				Console.WriteLine ("unknown object: " + missing);
-			} else if (words [0] == "show") {
-				Show (Find (words [1]));
-			} else if (words.Length == 3 && Find (words [2]).GetComponent<Collider> () == null) {
-				Console.WriteLine (words [2] + " has no Collider to enter a trigger with");
+		} else if (words.Length > 1 && words [0] == "show") {
+			// The rest of the line is the name: names hold spaces, as "Main Camera".
+			GameObject shown = Find (string.Join (" ", words.Skip (1)));
+			if (shown == null) {
+				Console.WriteLine ("unknown object: " + string.Join (" ", words.Skip (1)));
 			} else {
-				// OTHER walks into OBJECT's trigger: the physics engine passes OTHER's Collider.
-				Find (words [0]).SendMessage (words [1], words.Length == 3 ? Find (words [2]).GetComponent<Collider> () : null);
+				Show (shown);
 			}
+		} else if (words.Length < 2 || words.Length > 3 || words [0] == "wait") {
+			Console.WriteLine ("unknown command: " + line);
+		} else if (words.Where ((word, i) => i != 1).FirstOrDefault (name => Find (name) == null) is string missing) {
+			Console.WriteLine ("unknown object: " + missing);
+		} else if (words.Length == 3 && Find (words [2]).GetComponent<Collider> () == null) {
+			Console.WriteLine (words [2] + " has no Collider to enter a trigger with");
+		} else {
+			// OTHER walks into OBJECT's trigger: the physics engine passes OTHER's Collider.
+			Find (words [0]).SendMessage (words [1], words.Length == 3 ? Find (words [2]).GetComponent<Collider> () : null);
 		}
 	}
 

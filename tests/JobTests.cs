@@ -183,8 +183,7 @@ public class JobTests {
 	public void ScreamsWhileRiding () {
 		Load (1);
 		AudioSource source = GameManager.Instance.S_Source;
-		// On foot past 44 s, when the swing's and the tower's first cycles end and turn the camera on.
-		Do ("wait 45");
+		Do ("wait 30");
 		Assert.Null (source.clip);
 		Do ("Ferris OnTriggerEnter Player");
 		for (int i = 0; i < 3000 && !source.isPlaying; i++) {
@@ -283,8 +282,6 @@ public class JobTests {
 	public void DropTower () {
 		Load (1);
 		DropTowerScript tower = Get<DropTowerScript> ("DropTower");
-		// Set as the inspector would: the swing's own first cycle would end on the same frame.
-		Get<RideScript> ("Swing").auto = false;
 		Do ("wait 0.1", "DropTower OnTriggerEnter Player");
 		Assert.True (On ("DropTowerCam") && On ("DropTowerRiders"));
 		Assert.Equal ("Drop", tower.Tower.state);
