@@ -39,11 +39,11 @@ public static class Program {
 			}
 		} else if (words.Length > 1 && words [0] == "show") {
 			// The rest of the line is the name: names hold spaces, as "Main Camera".
-			GameObject shown = Find (string.Join (" ", words.Skip (1)));
-			if (shown == null) {
-				Console.WriteLine ("unknown object: " + string.Join (" ", words.Skip (1)));
+			string name = string.Join (" ", words.Skip (1));
+			if (Find (name) == null) {
+				Console.WriteLine ("unknown object: " + name);
 			} else {
-				Show (shown);
+				Show (Find (name));
 			}
 		} else if (words.Length < 2 || words.Length > 3 || words [0] == "wait") {
 			Console.WriteLine ("unknown command: " + line);
