@@ -101,9 +101,6 @@ public static class Scenes {
 		tower.Tower = Make ("Tower", ride, 0, 0, 40).AddComponent<Animator> ();
 		tower.cent = Make ("TowerCenter", ride, 0, 20, 40);
 		tower.Anim_Name = "Drop";
-		// Off until boarded, which starts a cycle from speed 0; on, a cycle would run from the start
-		// and its end would put the player at spwanPoint unasked. The swing likewise.
-		tower.auto = false;
 		tower.Mycam = main;
 		tower.Ridecam = cam;
 		tower.spwanPoint = new Vector3 (0, 0, 30);
@@ -112,7 +109,6 @@ public static class Scenes {
 		ride.AddComponent<Animator> ();
 		RideScript swing = ride.AddComponent<RideScript> ();
 		swing.Anim_Name = "Swing";
-		swing.auto = false;
 		swing.Mycam = main;
 		swing.Ridecam = cam;
 		swing.spwanPoint = new Vector3 (20, 0, 30);

@@ -17,7 +17,7 @@ public class DropTowerScript : MonoBehaviour {
 	int phase;
 	public float U_Speed = 1f;
 	public Vector3 spwanPoint;
-	public bool auto = true;
+	public bool auto = false;
 	bool incr = false;
 	bool decr = false;
 
@@ -57,6 +57,8 @@ public class DropTowerScript : MonoBehaviour {
 		// Start the tower animation from standstill so the ramp begins at 0.
 		U_Speed = 0f;
 		auto = true;
+		StopAllCoroutines ();
+		phase = 0;
 		gameObject.GetComponent<CustoScript>().OnPeople ();
 	}
 

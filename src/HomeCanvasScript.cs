@@ -33,6 +33,7 @@ public class HomeCanvasScript : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
 			sound_On.SetActive (true);
 		}
+		AudioListener.pause = PlayerPrefs.GetInt ("Sound") == 1;
 	}
 
 	public void Play()

@@ -15,7 +15,7 @@ public class RideScript : MonoBehaviour {
 	public float speed = 1;
 	public Vector3 spwanPoint;
 
-	public bool auto = true;
+	public bool auto = false;
 	bool incr = false;
 	bool decr = false;
 
@@ -54,6 +54,8 @@ public class RideScript : MonoBehaviour {
 		// back near 0 at the end.
 		speed = 0f;
 		auto = true;
+		StopAllCoroutines ();
+		phase = 0;
 	}
 
 	public void CancleRide ()

@@ -122,8 +122,11 @@ public class JobTests {
 	public void SoundOffStaysOffOnReloadAndSwitchesBackOn () {
 		Load (0);
 		Do ("Canvas SoundOnOff");
+		// A new launch: the listener plays until the saved Sound pauses it.
+		AudioListener.pause = false;
 		SceneLoop.Load (0);
 		Assert.False (On ("SoundOn"));
+		Assert.True (AudioListener.pause);
 		Do ("Canvas SoundOnOff");
 		Assert.True (On ("SoundOn"));
 		Assert.False (AudioListener.pause);
@@ -270,7 +273,9 @@ public class JobTests {
 	[Fact]
 	public void RidesStartOnlyForThePlayer () {
 		Load (1);
-		Do ("wait 0.1");
+		// Longer than a drop tower or swing cycle, whose end would put the player at spwanPoint.
+		Do ("wait 45");
+		Assert.Equal ("(0.0, 0.0, 0.0)", PlayerAt ().ToString ());
 		foreach (string ride in new [] { "Ferris", "Rotor", "DropTower", "Swing" }) {
 			Do (ride + " OnTriggerEnter Visitor");
 			Assert.False (On (ride + "Cam") || On (ride + "Riders"));
@@ -289,6 +294,9 @@ public class JobTests {
 		Assert.Equal (0, tower.U_Speed);
 		Do ("wait 1");
 		Assert.Equal (0.1, tower.Tower.speed, 2);
+		// Boarding again while the speed falls starts a new cycle from 0.
+		Do ("wait 30", "DropTower OnTriggerEnter Player", "wait 1");
+		Assert.Equal (0.1, tower.Tower.speed, 2);
 		Do ("wait 44");
 		Assert.Equal (tower.spwanPoint, PlayerAt ());
 		Assert.True (On ("Main Camera"));
@@ -305,6 +313,8 @@ public class JobTests {
 		Assert.True (On ("SwingCam") && On ("SwingRiders"));
 		Assert.Equal ("Swing", swing.state);
 		Do ("wait 1");
+		Assert.Equal (0.1, swing.speed, 2);
+		Do ("wait 30", "Swing OnTriggerEnter Player", "wait 1");
 		Assert.Equal (0.1, swing.speed, 2);
 		Do ("wait 44");
 		Assert.Equal (Get<RideScript> ("Swing").spwanPoint, PlayerAt ());

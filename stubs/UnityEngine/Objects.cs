@@ -43,7 +43,11 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public void StartCoroutine (IEnumerator routine) {
-			SceneLoop.Start (routine);
+			SceneLoop.Start (routine, this);
+		}
+
+		public void StopAllCoroutines () {
+			SceneLoop.Stop (this);
 		}
 
 		public static void print (object message) {

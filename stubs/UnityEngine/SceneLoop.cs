@@ -18,6 +18,7 @@ namespace UnityEngine.SceneManagement {
 
 		class Routine {
 			public IEnumerator body;
+			public MonoBehaviour owner;
 			public double until;
 			public int frame;
 		}
@@ -55,10 +56,14 @@ namespace UnityEngine.SceneManagement {
 
 		// Runs to the first yield; null resumes on the next frame, WaitForSeconds once that much
 		// scaled time has passed.
-		internal static void Start (IEnumerator body) {
-			Routine routine = new Routine { body = body };
+		internal static void Start (IEnumerator body, MonoBehaviour owner) {
+			Routine routine = new Routine { body = body, owner = owner };
 			routines.Add (routine);
 			Step (routine);
+		}
+
+		internal static void Stop (MonoBehaviour owner) {
+			routines.RemoveAll (routine => routine.owner == owner);
 		}
 
 		static void Step (Routine routine) {
