@@ -30,12 +30,12 @@ public class DropTowerScript : MonoBehaviour {
 	public void Update() {
 		// phase stays 1 while a cycle runs, so only one coroutine is started at a time.
 		if (auto && phase == 0) {
-			StartCoroutine (vathos());
+			StartCoroutine (RideCycle());
 		}
 		RandomAnim ();
 	}
 
-	IEnumerator vathos() {
+	IEnumerator RideCycle() {
 		phase = 1;
 		incr = true;
 		// U_Speed gains 0.1 per second here, so after 22 seconds it is 2.2 above where it began.

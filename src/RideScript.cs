@@ -28,12 +28,12 @@ public class RideScript : MonoBehaviour {
 	public void Update() {
 		// phase keeps a single cycle running at a time.
 		if (auto && phase == 0) {
-			StartCoroutine (vathos());
+			StartCoroutine (RideCycle());
 		}
 		RandomAnim ();
 	}
 
-	IEnumerator vathos() {
+	IEnumerator RideCycle() {
 		phase = 1;
 		incr = true;
 		yield return new WaitForSeconds (22f);
