@@ -8,8 +8,7 @@ public class RotScript : MonoBehaviour {
 	public float speed = 1;
 
 	public void Update() {
-	// Not scaled by time: at rots.speed 100 it turns valRot * speed degrees each frame.
-	float spp = rots.speed / 100;
-		transform.Rotate (valRot * speed * spp);
+		// Not scaled by time: at rots.speed 100 it turns valRot * speed degrees each frame.
+		transform.Rotate (valRot * speed * (rots.speed / 100));
 	}
 }
