@@ -33,8 +33,8 @@ public class GameManager : MonoBehaviour {
 		gameovermenu = menucanvas.transform.GetChild (1).gameObject;
 		circle = menucanvas.transform.GetChild(2).gameObject;
 		bgsound = sound.transform.GetChild (0).gameObject;
-		// -1 means never sleep, which keeps the screen on.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public void Update() {

@@ -16,6 +16,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	// Kept in memory for the run.
 	public static class PlayerPrefs {
 		static Dictionary<string, int> values = new Dictionary<string, int> ();
